@@ -25,6 +25,12 @@ public class RRIntroController : UIController
         // its instance.
         go.AddComponent(typeof(PopUpController));
 
+        // The gamepad, licence and plugin controllers live for the whole run too, each on its own
+        // GameObject; the phone's gamepad plugin finds its controller by name.
+        new GameObject("RRXperiaController").AddComponent(typeof(RRXperiaController));
+        new GameObject().AddComponent(typeof(LicenseChecker));
+        new GameObject().AddComponent(typeof(PluginController));
+
         // Different scale
         prefab480 = "RR_INTRO_480";
         prefab960 = "RR_INTRO_960";
