@@ -5,13 +5,21 @@ using UnityEngine;
 /// player, whose buttons call the main menu's OnGotoMarket and OnExit.
 /// </summary>
 public class LicenseChecker : MonoBehaviour {
-	public static LicenseChecker INSTANCE;
+	private static LicenseChecker instance;
+	
+	// Made on first use when the intro has not made it, so a start in any scene has one.
+	public static LicenseChecker INSTANCE {
+		get {
+			if(instance == null) new GameObject().AddComponent(typeof(LicenseChecker));
+			return instance;
+		}
+	}
 	
 	// Set explicitly: eLicenseState's default is LICENSED.
 	public eLicenseState licenseState = eLicenseState.NOT_CHECKED;
 	
 	void Awake(){
-		INSTANCE = this;
+		instance = this;
 		DontDestroyOnLoad(gameObject);
 	}
 	

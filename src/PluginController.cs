@@ -5,11 +5,19 @@ using System;
 /// Starts the phone's plugins: in-app billing, whose restored purchases make this the full version.
 /// </summary>
 public class PluginController : MonoBehaviour {
-	public static PluginController INSTANCE;
+	private static PluginController instance;
+	
+	// Made on first use when the intro has not made it, so a start in any scene has one.
+	public static PluginController INSTANCE {
+		get {
+			if(instance == null) new GameObject().AddComponent(typeof(PluginController));
+			return instance;
+		}
+	}
 	public static event Action restorationDone;
 	
 	void Awake(){
-		INSTANCE = this;
+		instance = this;
 		DontDestroyOnLoad(gameObject);
 	}
 	

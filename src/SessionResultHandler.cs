@@ -693,6 +693,8 @@ public class SessionResultHandler : UIController
 		if (rollingTime >= SkatingScore.CAREER_TOTAL)
 		{
 			FinishCalcualtion();
+			// Ended: an onward button now leaves instead of adding the points again.
+			isSimulating = false;
 		}
 		else
 		{

@@ -28,7 +28,8 @@ namespace UnityEngine
 			Start(args.Length > 0 ? args[0] : "RR_INTRO");
 			for (string line = ""; line != null; line = Console.ReadLine())
 			{
-				Command(line);
+				Do(line);
+				Wait(1);
 				Console.Write(Show());
 			}
 		}
@@ -45,7 +46,7 @@ namespace UnityEngine
 			Application.Load();
 		}
 
-		public static void Command(string line)
+		public static void Do(string line)
 		{
 			string[] words = line.Split(new char[] { ' ' }, 2);
 			string arg = words.Length > 1 ? words[1] : "";
@@ -63,7 +64,6 @@ namespace UnityEngine
 				iPhoneKeyboard.open.done = true;
 				iPhoneKeyboard.open = null;
 			}
-			Wait(1);
 		}
 
 		public static void Wait(float seconds)
