@@ -77,21 +77,23 @@ public class PopUpController : MonoBehaviour {
 	}
 	
 	public void ShowLargeInfoPopup(string text, string title, MonoBehaviour target, string okMethod){
-		Show(text, title, target, okMethod, null, "BTN_OK", "BTN_OK");
+		Show(text, title, target, okMethod, null, "BTN_OK");
 	}
 	
 	public void ShowSmallInfoPopup(string text, string title, MonoBehaviour target, string okMethod, bool modal){
-		Show(text, title, target, okMethod, null, "BTN_OK", "BTN_OK");
+		Show(text, title, target, okMethod, null, "BTN_OK");
 	}
 	
-	private void Show(string text, string title, MonoBehaviour target, string doneMethod, string noMethod, string button1, string button2){
+	private void Show(string text, string title, MonoBehaviour target, string doneMethod, string noMethod, params string[] buttons){
 		this.target = target;
 		this.doneMethod = doneMethod;
 		this.noMethod = noMethod;
 		isActive = true;
 		Utils.FindChildByName(popupGO, "POPUP_TITLE").GetComponent<SpriteText>().Text = title;
 		Utils.FindChildByName(popupGO, "POPUP_TEXT").GetComponent<SpriteText>().Text = text;
-		foreach(string name in new string[]{ "POPUP_TITLE", "POPUP_TEXT", button1, button2 })
+		Utils.FindChildByName(popupGO, "POPUP_TITLE").SendMessage("Hide", false);
+		Utils.FindChildByName(popupGO, "POPUP_TEXT").SendMessage("Hide", false);
+		foreach(string name in buttons)
 			Utils.FindChildByName(popupGO, name).SendMessage("Hide", false);
 	}
 	

@@ -4,8 +4,6 @@ using UnityEngine;
 /// Helpers shared by the screens.
 /// </summary>
 public class Utils {
-	private const int MAX_NAME_LENGTH = 12;
-	
 	/// <summary>
 	/// Searches every level below root; null when no object has that name.
 	/// </summary>
@@ -19,12 +17,9 @@ public class Utils {
 	}
 	
 	/// <summary>
-	/// The name typed at the prompt, trimmed, in the font's capitals and cut to the length the screens
-	/// show; an empty result makes no profile.
+	/// The name typed at the prompt, trimmed and in the font's capitals; an empty result makes no profile.
 	/// </summary>
 	public static string ValidateName(string name){
-		name = name.Trim().ToUpper();
-		if(name.Length > MAX_NAME_LENGTH) name = name.Substring(0, MAX_NAME_LENGTH);
-		return name;
+		return name.Trim().ToUpper();
 	}
 }

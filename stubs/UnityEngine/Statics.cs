@@ -41,7 +41,7 @@ namespace UnityEngine
 		public static Object Load(string path)
 		{
 			string file = Path.Combine(AppContext.BaseDirectory, "Resources", path);
-			if (File.Exists(file + ".txt")) return new Prefab { name = path, lines = File.ReadAllLines(file + ".txt") };
+			if (File.Exists(file + ".txt")) return new Prefab { lines = File.ReadAllLines(file + ".txt") };
 			if (File.Exists(file + ".wav")) return new AudioClip { name = path };
 			return null;
 		}
