@@ -89,12 +89,16 @@ public class PopUpController : MonoBehaviour {
 		this.doneMethod = doneMethod;
 		this.noMethod = noMethod;
 		isActive = true;
-		Utils.FindChildByName(popupGO, "POPUP_TITLE").GetComponent<SpriteText>().Text = title;
-		Utils.FindChildByName(popupGO, "POPUP_TEXT").GetComponent<SpriteText>().Text = text;
-		Utils.FindChildByName(popupGO, "POPUP_TITLE").SendMessage("Hide", false);
-		Utils.FindChildByName(popupGO, "POPUP_TEXT").SendMessage("Hide", false);
+		ShowText("POPUP_TITLE", title);
+		ShowText("POPUP_TEXT", text);
 		foreach(string name in buttons)
 			Utils.FindChildByName(popupGO, name).SendMessage("Hide", false);
+	}
+	
+	private void ShowText(string name, string value){
+		SpriteText s = Utils.FindChildByName(popupGO, name).GetComponent<SpriteText>();
+		s.Text = value;
+		s.Hide(false);
 	}
 	
 	/// <summary>
