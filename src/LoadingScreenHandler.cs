@@ -10,7 +10,7 @@ public class LoadingScreenHandler : MonoBehaviour {
 	private string IPHONE_PREFAB 	= "Prefabs/UI/_LoadingScreen/480/LOADING_0"; 
 	private string RETINA_PREFAB = "Prefabs/UI/_LoadingScreen/960/LOADING_0";
 	private string IPAD_PREFAB 	= "Prefabs/UI/_LoadingScreen/1024/LOADING_0"; 
-	private string OTHERS_PREFAB	= "Prefabs/UI/_LoadingScreen/other/LOAING_0"; 
+	private string OTHERS_PREFAB	= "Prefabs/UI/_LoadingScreen/other/LOADING_0"; 
 	
 	void Awake () {
 		DontDestroyOnLoad(gameObject);
@@ -41,9 +41,8 @@ public class LoadingScreenHandler : MonoBehaviour {
 	
 	void Start () {
 		
-		// Seeding from the frame count makes the tip choice depend on how many frames have passed
-		// since startup.
-		UnityEngine.Random.seed = Time.frameCount;
+		// Seeding from the clock gives a different tip on each launch.
+		UnityEngine.Random.seed = Environment.TickCount;
 		
 		GameObject go = Utils.FindChildByName(this.gameObject, "TIPS");
 		SpriteText s = go.GetComponent<SpriteText>();

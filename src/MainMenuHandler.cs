@@ -190,8 +190,7 @@ public class MainMenuHandler : UIController {
 	
 	
 	void OnCareer(){
-		// isLoading guards against a second level load from repeated presses; OnFulllversion has
-		// no such guard.
+		// isLoading guards against a second level load from repeated presses.
 		if(isLoading) return;
 		
 		//Localytics Analytic
@@ -219,6 +218,7 @@ public class MainMenuHandler : UIController {
 	}
 	
 	void OnFulllversion(){
+		if(isLoading) return;
 		PlaySoundById(UISound.CONTINUE_SOUND);
 		StartCoroutine( LoadLevelByName( CONST.UPGRADE_LITE ) );	
 	}

@@ -242,6 +242,8 @@ public class SessionResultHandler : UIController
 		RRXperiaController.xperiaPadClosed -= OnGamePadClose;
 		RRXperiaController.xperiaSelect -= OnItemSelect;
 		RRXperiaController.xperiaUpdate -= OnXperiaUpdate;
+		RRXperiaController.xperiaReturn -= OnPopUpClose;
+		RRXperiaController.xperiaDeviceBack -= OnPopUpClose;
 	}	
 	
 	/// <summary>
@@ -593,7 +595,7 @@ public class SessionResultHandler : UIController
 
     private string TimeSuffix(int timeLength)
     {
-        if (timeLength <= 1)
+        if (timeLength == 1)
         {
             return "SECOND";
         }

@@ -30,7 +30,7 @@ public class MenuFrameworkTests
 
 		LoadingScreenHandler loading = (LoadingScreenHandler)Object.FindObjectOfType(typeof(LoadingScreenHandler));
 		Assert.Equal(1, PlayerPrefs.GetInt(CONST.KEY_LOADING_INDEX, 0));
-		Assert.NotNull(Utils.FindChildByName(loading.gameObject, "LOAING_02"));
+		Assert.NotNull(Utils.FindChildByName(loading.gameObject, "LOADING_02"));
 		string tip = Utils.FindChildByName(loading.gameObject, "TIPS").GetComponent<SpriteText>().Text;
 		Assert.Contains(tip, EN_LANG.TIPS_STRING.Select(t => t.ToUpper()));
 
