@@ -1,6 +1,5 @@
-// Stand-in for the Twitter plugin, a sign-in service that can't be had here: the login dialog logs in;
-// its events are raised through TwitterAndroidManager's methods, as the phone's plugin raises them, so a
-// failed login can come about too. An update is printed.
+// Stand-in for the Twitter plugin, a sign-in service that can't be had here: the login dialog logs in and
+// raises the success event through TwitterAndroidManager, as the phone's plugin does. An update is printed.
 using System;
 using UnityEngine;
 
@@ -25,5 +24,4 @@ public static class TwitterAndroidManager
 	public static event Action<string> loginDidFailEvent;
 
 	public static void loginDidSucceed(string username) { if (loginDidSucceedEvent != null) loginDidSucceedEvent(username); }
-	public static void loginDidFail(string error) { if (loginDidFailEvent != null) loginDidFailEvent(error); }
 }
