@@ -110,16 +110,16 @@ public class SessionResultHandler : UIController
 		
 		// Name
 		go = Utils.FindChildByName(profileGO, "NAME");
-		spriteText = (SpriteText) go.GetComponent<SpriteText>();
+		spriteText = go.GetComponent<SpriteText>();
 		spriteText.Text = "NAME: " + currentProfile.Name;
 		
 		// pts
 		go = Utils.FindChildByName(profileGO, "PTS");
-		spriteText = (SpriteText) go.GetComponent<SpriteText>();
+		spriteText = go.GetComponent<SpriteText>();
 		spriteText.Text = currentProfile.ExpPoint.ToString() + " EXP";
 		
 		go = Utils.FindChildByName(profileGO, "EXP_ADD");
-		expText = (SpriteText) go.GetComponent<SpriteText>();
+		expText = go.GetComponent<SpriteText>();
 		expText.Text = currentProfile.ExpPoint.ToString() + " EXP";
 		// The EXP_ADD text stays hidden until a gain or bonus is shown.
 		expText.SendMessage("Hide",true);
@@ -135,56 +135,56 @@ public class SessionResultHandler : UIController
 		go = Utils.FindChildByName(buttonsGO, "BTN_CONTINUE");
 		GameObject continueBtn = go; // Set to gamepad
 		continueBTN = go;
-		rrAnimeButton = (RRUIButton) go.GetComponent<RRUIButton>();
+		rrAnimeButton = go.GetComponent<RRUIButton>();
 		rrAnimeButton.scriptWithMethodToInvoke = this;
 		rrAnimeButton.methodToInvoke = "OnContinue";
 		
 		// FB Button
 		go = Utils.FindChildByName(buttonsGO, "BTN_FB");
 		GameObject fbBtn = go;
-		rrAnimeButton = (RRUIButton) go.GetComponent<RRUIButton>();
+		rrAnimeButton = go.GetComponent<RRUIButton>();
 		rrAnimeButton.scriptWithMethodToInvoke = this;
 		rrAnimeButton.methodToInvoke = "OnFB";
 		
 		// Mail Button
 		go = Utils.FindChildByName(buttonsGO, "BTN_MAIL");
 		GameObject mailBtn = go;
-		rrAnimeButton = (RRUIButton) go.GetComponent<RRUIButton>();
+		rrAnimeButton = go.GetComponent<RRUIButton>();
 		rrAnimeButton.scriptWithMethodToInvoke = this;
 		rrAnimeButton.methodToInvoke = "OnMail";
 		
 		// Twitter Button
 		go = Utils.FindChildByName(buttonsGO, "BTN_TWITTER");
 		GameObject twitterBtn = go;
-		rrAnimeButton = (RRUIButton) go.GetComponent<RRUIButton>();
+		rrAnimeButton = go.GetComponent<RRUIButton>();
 		rrAnimeButton.scriptWithMethodToInvoke = this;
 		rrAnimeButton.methodToInvoke = "OnTwitter";
 		
 		// Character Button
 		go = Utils.FindChildByName(buttonsGO, "BTN_CHAR");
 		GameObject charBtn = go;
-		rrAnimeButton = (RRUIButton) go.GetComponent<RRUIButton>();
+		rrAnimeButton = go.GetComponent<RRUIButton>();
 		rrAnimeButton.scriptWithMethodToInvoke = this;
 		rrAnimeButton.methodToInvoke = "OnCharacter";
 		
 		// Board Button
 		go = Utils.FindChildByName(buttonsGO, "BTN_BOARD");
 		GameObject boardBtn = go;
-		rrAnimeButton = (RRUIButton) go.GetComponent<RRUIButton>();
+		rrAnimeButton = go.GetComponent<RRUIButton>();
 		rrAnimeButton.scriptWithMethodToInvoke = this;
 		rrAnimeButton.methodToInvoke = "OnBoard";
 		
 		// Level Button
 		go = Utils.FindChildByName(buttonsGO, "BTN_LEVEL");
 		GameObject levelBtn = go;
-		rrAnimeButton = (RRUIButton) go.GetComponent<RRUIButton>();
+		rrAnimeButton = go.GetComponent<RRUIButton>();
 		rrAnimeButton.scriptWithMethodToInvoke = this;
 		rrAnimeButton.methodToInvoke = "OnLevel";
 		
 		// Exit Button
 		go = Utils.FindChildByName(buttonsGO, "BTN_EXIT");
 		GameObject exitBtn = go;
-		rrAnimeButton = (RRUIButton) go.GetComponent<RRUIButton>();
+		rrAnimeButton = go.GetComponent<RRUIButton>();
 		rrAnimeButton.scriptWithMethodToInvoke = this;
 		rrAnimeButton.methodToInvoke = "OnExit";
 		
@@ -538,46 +538,46 @@ public class SessionResultHandler : UIController
 		
 		// Title
 		go = Utils.FindChildByName(recordGO, "RECORD_TITLE_TEXT");
-		rTitleText = (SpriteText) go.GetComponent<SpriteText>();
+		rTitleText = go.GetComponent<SpriteText>();
 		
 		// Combo Text
 		go = Utils.FindChildByName(recordGO, "TEXT_BEST_COMBO");
-		bestComboText = (SpriteText) go.GetComponent<SpriteText>();
+		bestComboText = go.GetComponent<SpriteText>();
 		bestComboText.Text = SkatingScore.BEST_COMBO.ToString() + " PTS";
 		
 		// Long Grab Text
 		go = Utils.FindChildByName(recordGO, "TEXT_LONG_GRAB");
-		longGrabText = (SpriteText) go.GetComponent<SpriteText>();
+		longGrabText = go.GetComponent<SpriteText>();
 		longGrabText.Text = SkatingScore.LONGEST_GRAB.ToString() + " " + TimeSuffix(SkatingScore.LONGEST_GRAB);
 		
 		// Long Grind Text
 		go = Utils.FindChildByName(recordGO, "TEXT_LONG_GRIND");
-		longGrindText = (SpriteText) go.GetComponent<SpriteText>();
+		longGrindText = go.GetComponent<SpriteText>();
 		longGrindText.Text = Mathf.RoundToInt (SkatingScore.LONGEST_GRIND * CONST.WORLD_TO_SCORE_SCALE) + " " + LengthSuffix(Mathf.RoundToInt (SkatingScore.LONGEST_GRIND * CONST.WORLD_TO_SCORE_SCALE));
 		
 		// Long Manual Text
 		go = Utils.FindChildByName(recordGO, "TEXT_LONG_MANUAL");
-		longManualText = (SpriteText) go.GetComponent<SpriteText>();
+		longManualText = go.GetComponent<SpriteText>();
 		longManualText.Text = Mathf.RoundToInt (SkatingScore.LONGEST_MANU * CONST.WORLD_TO_SCORE_SCALE) + " " + LengthSuffix(Mathf.RoundToInt (SkatingScore.LONGEST_MANU * CONST.WORLD_TO_SCORE_SCALE));
 		
 		// Long Slide Text
 		go = Utils.FindChildByName(recordGO, "TEXT_LONG_SLIDE");
-		numSlideText = (SpriteText) go.GetComponent<SpriteText>();
+		numSlideText = go.GetComponent<SpriteText>();
 		numSlideText.Text = Mathf.RoundToInt (SkatingScore.LONGEST_SLIDE * CONST.WORLD_TO_SCORE_SCALE) + " " + LengthSuffix(Mathf.RoundToInt (SkatingScore.LONGEST_SLIDE * CONST.WORLD_TO_SCORE_SCALE));
 		
 		// Num Tricks Text
 		go = Utils.FindChildByName(recordGO, "TEXT_NUM_TRICKS");
-		numTrickText = (SpriteText) go.GetComponent<SpriteText>();
+		numTrickText = go.GetComponent<SpriteText>();
 		numTrickText.Text = (SkatingScore.TRICK_BAILED + SkatingScore.TRICK_LANDED).ToString();
 		
 		// Tricks Bailed Text
 		go = Utils.FindChildByName(recordGO, "TEXT_TRICKS_BAILED");
-		trickBailedText = (SpriteText) go.GetComponent<SpriteText>();
+		trickBailedText = go.GetComponent<SpriteText>();
 		trickBailedText.Text = SkatingScore.TRICK_BAILED.ToString();
 		
 		// Tricks Landed Text
 		go = Utils.FindChildByName(recordGO, "TEXT_TRICKS_LANDED");
-		trickLandedText = (SpriteText) go.GetComponent<SpriteText>();
+		trickLandedText = go.GetComponent<SpriteText>();
 		trickLandedText.Text = SkatingScore.TRICK_LANDED.ToString();
 	}
 	
@@ -612,21 +612,21 @@ public class SessionResultHandler : UIController
 		
 		// Title
 		go = Utils.FindChildByName(statGO, "STATE_TITLE_TEXT");
-		sTitleText = (SpriteText) go.GetComponent<SpriteText>();
+		sTitleText = go.GetComponent<SpriteText>();
 		
 		// Career Text
 		go = Utils.FindChildByName(statGO, "TEXT_CAREER_TOTAL");
-		careerText = (SpriteText) go.GetComponent<SpriteText>();
+		careerText = go.GetComponent<SpriteText>();
 		careerText.Text = currentProfile.CareerPTS.ToString() + " PTS";
 		
 		// Gain Text
 		go = Utils.FindChildByName(statGO, "TEXT_GAIN");
-		gainText = (SpriteText) go.GetComponent<SpriteText>();
+		gainText = go.GetComponent<SpriteText>();
 		gainText.Text = "+" + SkatingScore.EXP_GAIN + " EXP";
 		
 		// Total Text
 		go = Utils.FindChildByName(statGO, "TEXT_TOTAL_SCORE");
-		totalText = (SpriteText) go.GetComponent<SpriteText>();
+		totalText = go.GetComponent<SpriteText>();
 		totalText.Text = SkatingScore.TOTAL_SCORE.ToString() + " PTS";
 		
 		// Coming back from the leaderboard means the points were already added, so no roll-up runs
