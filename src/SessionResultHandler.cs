@@ -129,7 +129,6 @@ public class SessionResultHandler : UIController
 	{
 		GameObject go = null;
 		RRUIButton rrAnimeButton = null;
-		UIStateToggleBtn uiState = null;
 		
 		// Continue Button
 		go = Utils.FindChildByName(buttonsGO, "BTN_CONTINUE");
@@ -521,10 +520,6 @@ public class SessionResultHandler : UIController
 	#region MM_Result
 	private void ConfigMMResult()
 	{
-		GameObject go = null;
-		RRUIButton rrAnimeButton = null;
-		UIStateToggleBtn uiState = null;
-						
 		mmResultGO.BroadcastMessage("Hide",true,SendMessageOptions.DontRequireReceiver);
 	}
 	#endregion
@@ -533,8 +528,6 @@ public class SessionResultHandler : UIController
 	private void ConfigRecord()
 	{
 		GameObject go = null;
-		RRUIButton rrAnimeButton = null;
-		UIStateToggleBtn uiState = null;
 		
 		// Title
 		go = Utils.FindChildByName(recordGO, "RECORD_TITLE_TEXT");
@@ -607,8 +600,6 @@ public class SessionResultHandler : UIController
 	private void ConfigStat()
 	{
 		GameObject go = null;
-		RRUIButton rrAnimeButton = null;
-		UIStateToggleBtn uiState = null;
 		
 		// Title
 		go = Utils.FindChildByName(statGO, "STATE_TITLE_TEXT");

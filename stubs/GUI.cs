@@ -26,7 +26,3 @@ public class UIButton : SpriteRoot
 		if (scriptWithMethodToInvoke != null) scriptWithMethodToInvoke.Invoke(methodToInvoke, 0);
 	}
 }
-
-public class UIStateToggleBtn : UIButton
-{
-}
