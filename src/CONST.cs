@@ -20,11 +20,7 @@ public class CONST {
 	public const string KEY_PREV_SCENE = "PREV_SCENE";
 	public const string KEY_INTERNET_PERMISSION = "INTERNET_PERMISSION";
 	public const string KEY_AUTO_SUBMIT = "AUTO_SUBMIT";
-	public const string KEY_REMEMBER_TWITTER_INFO = "REMEMBER_TWITTER_INFO";
-	public const string KEY_TWITTER_NAME = "TWITTER_NAME";
-	public const string KEY_TWITTER_PWD = "TWITTER_PWD";
 	
-	public const int OPTION_YES = 1;
 	// World units are metres; records are shown in feet.
 	public const float WORLD_TO_SCORE_SCALE = 3.28f;
 	public const string LOCALYTICS_KEY = "LOCALYTICS_APP_KEY";

@@ -488,11 +488,6 @@ public class SessionResultHandler : UIController
 		
 		PlaySoundById(UISound.CLICK_SOUND);
 		
-		// These preferences are read but nothing in this method uses them.
-		int rememberUser = PlayerPrefs.GetInt(CONST.KEY_REMEMBER_TWITTER_INFO , CONST.OPTION_YES );
-		string nameText = PlayerPrefs.GetString(CONST.KEY_TWITTER_NAME , "NAME");
-        string pwdText = PlayerPrefs.GetString(CONST.KEY_TWITTER_PWD , "PASSWORD");
-		
 		// Check for the login status
 		if (TwitterAndroid.isLoggedIn())
 		{
