@@ -294,15 +294,15 @@ public class MainMenuHandler : UIController {
 	void OnGamePadOpen(){
 		if(navButtonList.Count   > 0){
 			print( "navButtonList.Count -> " + navButtonList.Count);
-			// Highlights the entry at navIndex; state 1 marks a button as selected, 0 clears it.
+			// Highlights the entry at navIndex.
 			currentNav = (UIButtonNavigation)navButtonList[navIndex];
-			currentNav.owner.SendMessage("SetControlState", 1);
+			currentNav.owner.SendMessage("SetControlState", (int) RRUIButton.ControlState.HIGHLIGHT);
 		}
 	}
 	
 	void OnGamePadClose(){
 		if(navButtonList.Count > 0)
-			currentNav.owner.SendMessage("SetControlState", 0);
+			currentNav.owner.SendMessage("SetControlState", (int) RRUIButton.ControlState.NORMAL);
 	}
 	
 	void OnItemSelect(){
@@ -317,9 +317,9 @@ public class MainMenuHandler : UIController {
 			// button.
 			UIButtonNavigation nav = GetNavigationObject(currentNav.owner, direction);
 			if(nav != null){
-				currentNav.owner.SendMessage("SetControlState", 0);
+				currentNav.owner.SendMessage("SetControlState", (int) RRUIButton.ControlState.NORMAL);
 				currentNav = nav;
-				currentNav.owner.SendMessage("SetControlState", 1);
+				currentNav.owner.SendMessage("SetControlState", (int) RRUIButton.ControlState.HIGHLIGHT);
 			} else { 
 				print ("OnChangeNavigation -> " + direction.ToString() + " no Nav!");
 			}
