@@ -63,10 +63,8 @@ public class RRIntroController : UIController
         LocalyticsAndroid.tagEventWithAttributes("DeviceClassGroup", attributes);
 
         // The piracy state is fixed, so this event always reports "Valid".
-        string PiracyStat = "Valid";
-
         attributes = new Dictionary<string, string>();
-        attributes.Add("State", PiracyStat);
+        attributes.Add("State", "Valid");
         LocalyticsAndroid.tagEventWithAttributes("PiracyStats", attributes);
 
         // Loads the menu at once from Start, after the startup events have been tagged.
