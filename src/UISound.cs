@@ -1,6 +1,3 @@
-using System.Runtime.CompilerServices;
-using UnityEngine;
-
 /// <summary>
 /// MAX_UI_SOUND is a count marker, not a sound; it must stay last so its value equals the number of
 /// real sounds.

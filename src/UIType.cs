@@ -1,6 +1,3 @@
-using System.Runtime.CompilerServices;
-using UnityEngine;
-
 /// <summary>
 /// Screen class the interface targets; the three named device classes come first and anything else
 /// falls to UIOther.

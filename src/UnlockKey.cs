@@ -1,6 +1,3 @@
-using System.Runtime.CompilerServices;
-using UnityEngine;
-
 /// <summary>
 /// Members take default values from zero in declaration order, so inserting or reordering entries
 /// shifts every later value, including any stored as numbers.
