@@ -208,9 +208,9 @@ public class MainMenuHandler : UIController {
 		if(isLoading) return;
 		
 		//Localytics Analytic
-		var careerEvent = new Dictionary<string, string>();
-		careerEvent.Add("SkateboardModesUsed", "FreeSkate_Mode");
-		LocalyticsAndroid.tagEventWithAttributes("FavoriteSkateboardMode", careerEvent);
+		var freeSkateEvent = new Dictionary<string, string>();
+		freeSkateEvent.Add("SkateboardModesUsed", "FreeSkate_Mode");
+		LocalyticsAndroid.tagEventWithAttributes("FavoriteSkateboardMode", freeSkateEvent);
 		
 		PlaySoundById(UISound.CONTINUE_SOUND);
 		CONST.GAME_MODE = GameMode.FreeSkate;
